@@ -29,9 +29,6 @@ namespace AireQualityScience.registration
            
             System.Net.Mail.SmtpClient smtpclient = new System.Net.Mail.SmtpClient
             {
-                Host = "smtp.gmail.com",
-                Port = 587,
-                EnableSsl = true,
                 DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network,
                 Credentials = new System.Net.NetworkCredential(From, "YOUR_SMTP_PASSWORD"),
                 Timeout = 20000
