@@ -114,7 +114,9 @@ namespace AireQualityScience.registration
             }
             catch (Exception)
             {
-
+                DisplayMessage.Text = "The abstract could not be sent. Please try again later.";
+                DisplayMessage.ForeColor = System.Drawing.Color.Red;
+                DisplayMessage.Visible = true;
             }
         }
 

@@ -16,7 +16,8 @@
 <p>City: <asp:TextBox ID="tbCity" runat="server" /></p>
 <p>State: <asp:TextBox ID="tbState" runat="server" /></p>
 <p>Zip: <asp:TextBox ID="tbZip" runat="server" /></p>
-<p><asp:Button ID="bSubmit" runat="server" Text="Submit" OnClick="bSubmit_Click" /></p>
+<p><asp:Button ID="bSubmit" runat="server" Text="Submit" OnClick="bSubmit_Click" />
+<asp:Label ID="DisplayMessage" runat="server" /></p>
 </form>
 </body>
 </html>

@@ -51,7 +51,8 @@ namespace AireQualityScience.registration
             }
             catch (Exception)
             {
-
+                DisplayMessage.Text = "The registration could not be sent. Please try again later.";
+                DisplayMessage.ForeColor = System.Drawing.Color.Red;
             }
         }
     }

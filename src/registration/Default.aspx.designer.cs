@@ -27,5 +27,7 @@ namespace AireQualityScience.registration
         protected global::System.Web.UI.WebControls.TextBox tbEmail;
 
         protected global::System.Web.UI.WebControls.Button bSubmit;
+
+        protected global::System.Web.UI.WebControls.Label DisplayMessage;
     }
 }

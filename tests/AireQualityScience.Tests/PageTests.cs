@@ -15,13 +15,16 @@ namespace AireQualityScience.Tests
         [Fact]
         public void RegistrationIsMailedAndThePageReloads()
         {
-            var response = site.PostBack("Default.aspx", new Dictionary<string, string>
+            var fields = new Dictionary<string, string>
             {
                 ["tbTitle"] = "Dr", ["tbFirst_name"] = "Ada", ["tbMiddle_name"] = "Maria", ["tbLast_name"] = "Lindqvist",
                 ["tbEmail"] = "ada@lab.example", ["tbAffiliation"] = "Lake Institute", ["tbWorkAddress1"] = "12 Shore Road",
                 ["tbWorkAddress2"] = "Building 4", ["tbCity"] = "Duluth", ["tbState"] = "MN", ["tbZip"] = "55802",
                 ["bSubmit"] = "Submit"
-            });
+            };
+            Assert.Equal("The registration could not be sent. Please try again later.",
+                Site.Label(Site.WithMailRefused(() => site.PostBack("Default.aspx", fields)), "DisplayMessage"));
+            var response = site.PostBack("Default.aspx", fields);
             Assert.Equal(HttpStatusCode.Found, response.StatusCode);
             Assert.EndsWith("/registration/Default.aspx", response.Headers.Location!.ToString());
             Assert.Contains("From: Dr Ada Maria Lindqvist\nEmail: ada@lab.example\nSubject: Registration\nAffiliation: Lake Institute\n" +
@@ -61,12 +64,15 @@ namespace AireQualityScience.Tests
         [Fact]
         public void AbstractIsMailedAndThePageReloads()
         {
-            var response = site.PostBack("AbstractSubmission.aspx", new Dictionary<string, string>
+            var fields = new Dictionary<string, string>
             {
                 ["tbFirst_name"] = "Ada", ["tbLast_name"] = "Lindqvist", ["tbEmail"] = "ada@lab.example",
                 ["ddlPresent"] = "Poster", ["ddlCategory"] = "Particulate Matter", ["tbTitle"] = "Wildfire smoke over lakes",
                 ["tbCoauthors"] = "B. Okafor", ["TextArea"] = "We measured PM2.5 near the shore.", ["bSubmit"] = "Submit"
-            });
+            };
+            Assert.Equal("The abstract could not be sent. Please try again later.",
+                Site.Label(Site.WithMailRefused(() => site.PostBack("AbstractSubmission.aspx", fields)), "DisplayMessage"));
+            var response = site.PostBack("AbstractSubmission.aspx", fields);
             Assert.Equal(HttpStatusCode.Found, response.StatusCode);
             Assert.EndsWith("/registration/AbstractSubmission.aspx", response.Headers.Location!.ToString());
             Assert.Contains("From: Ada Lindqvist\nEmail: ada@lab.example\nSubject: Abstract Submission\nFormat: Poster\n" +

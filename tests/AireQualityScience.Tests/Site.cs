@@ -57,6 +57,15 @@ namespace AireQualityScience.Tests
         public static string NewestMail() =>
             File.ReadAllText(Directory.GetFiles(Path.Combine(Root, "mail", "new")).OrderBy(File.GetLastWriteTimeUtc).Last());
 
+        // Posts while the mail stand-in has no mail/tmp to store into, so it answers the message with an error.
+        public static HttpResponseMessage WithMailRefused(Func<HttpResponseMessage> post)
+        {
+            var tmp = Path.Combine(Root, "mail", "tmp");
+            Directory.Move(tmp, tmp + "-off");
+            try { return post(); }
+            finally { Directory.Move(tmp + "-off", tmp); }
+        }
+
         public void Dispose() => serve.Kill(true);
     }
 
