@@ -91,15 +91,17 @@ namespace AireQualityScience.registration
                 body += "Coauthors: " + tbCoauthors.Text + "\n";
                 body += "Abstract Text: \n" + TextArea.Text + "\n";
 
-            System.Net.Mail.SmtpClient smtpclient = new System.Net.Mail.SmtpClient
+            using (System.Net.Mail.SmtpClient smtpclient = new System.Net.Mail.SmtpClient
             {
                 DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network,
                 Credentials = new System.Net.NetworkCredential(From, "YOUR_SMTP_PASSWORD"),
                 Timeout = 20000
-            };
-            // Send blocks until the server answers or the 20000 ms timeout passes, throwing on
-            // failure.
-            smtpclient.Send(From, To, subject, body);
+            })
+            {
+                // Send blocks until the server answers or the 20000 ms timeout passes, throwing on
+                // failure.
+                smtpclient.Send(From, To, subject, body);
+            }
         }
         protected void Button1_Click1(object sender, EventArgs e)
         {

@@ -27,14 +27,16 @@ namespace AireQualityScience.registration
             body += tbCity.Text + " " + tbState.Text + " " + tbZip.Text + "\n";
             body += "\nEnd of Registration Info";
            
-            System.Net.Mail.SmtpClient smtpclient = new System.Net.Mail.SmtpClient
+            using (System.Net.Mail.SmtpClient smtpclient = new System.Net.Mail.SmtpClient
             {
                 DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network,
                 Credentials = new System.Net.NetworkCredential(From, "YOUR_SMTP_PASSWORD"),
                 Timeout = 20000
-            };
-            // Any SMTP failure throws here and skips the redirect in bSubmit_Click.
-            smtpclient.Send(From, To, subject, body);
+            })
+            {
+                // Any SMTP failure throws here and skips the redirect in bSubmit_Click.
+                smtpclient.Send(From, To, subject, body);
+            }
 
 
 
