@@ -26,8 +26,8 @@ namespace AireQualityScience.registration
                     // extension gives an empty string and is refused.
                     if (!fileExtensions.Contains(fileExtension.ToLower()))
                     {
-                        // This message leaves out ".tiff" and ".doc" variants that the list above
-                        // accepts, so keep the two in step by hand.
+                        // This message leaves out ".tiff", which the list above accepts, so keep
+                        // the two in step by hand.
                         lblMessage.Text = "Only files with .doc, .docx, .pdf, .txt, .jpg, .gif, .png, .tif extension are allowed";
                         lblMessage.ForeColor = System.Drawing.Color.Red;
 
